@@ -1,0 +1,9 @@
+namespace ContinueGame
+{
+    internal enum ResumeFailure
+    {
+        Connection,
+        Password,
+        Refused
+    }
+}
