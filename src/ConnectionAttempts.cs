@@ -38,9 +38,9 @@ namespace ContinueGame
                 WaitingForPassword = true;
                 return true;
             }
-            // Only the default failure kind retries; with Maximum 3, attempts 1 and 2 schedule a
+            // Only a connection failure retries; with Maximum 3, attempts 1 and 2 schedule a
             // retry and a third failure cancels.
-            if (failure == default(ResumeFailure) && Attempt < Maximum)
+            if (failure == ResumeFailure.Connection && Attempt < Maximum)
             {
                 WaitingForRetry = true;
                 NextAt = now + Delay;
